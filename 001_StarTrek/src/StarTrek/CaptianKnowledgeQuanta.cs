@@ -1,0 +1,12 @@
+namespace StarTrek {
+	/// <summary>
+	/// Used for AI Instructions
+	/// </summary>
+	internal enum CaptianKnowlageQuanta
+	{
+		Noob = 0,
+		Resonable,
+		Proficent,
+		Experianced
+	}
+}

@@ -1,0 +1,9 @@
+namespace StarTrek.Weapon {
+	public enum ShipAlertStatus
+    {
+        None,
+        Green,
+        Yellow,
+        Red
+    }
+}
