@@ -52,7 +52,7 @@ namespace StarTrek.Weapon
         public string WeaponReport()
         {
             string rVal = "Ship is currently not at alert status";
-            if (status != ShipAlertStatus.Normal)
+            if (status != ShipAlertStatus.None)
             {
                 rVal = string.Format("Ship is currently at {0} Alert Status", status);
             }

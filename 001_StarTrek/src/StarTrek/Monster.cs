@@ -1,6 +1,7 @@
 using System;
 using StarTrek.World;
 using StarTrek.Ship;
+using StarTrek.Space;
 using System.Linq;
 using System.Collections.Generic;
 
@@ -38,7 +39,7 @@ namespace StarTrek
             float localE = Vessel.PowerUnit;
 
             //If smart we don't waste the big energy weapons.
-            if (smarts >= CaptianKnowlageQuanta.Competent)
+            if (smarts >= CaptianKnowlageQuanta.Proficent)
             {
                 localE /= 3.0f;
             }
@@ -48,7 +49,7 @@ namespace StarTrek
             {
                 //And hate is in our mind.
                 //FIRE MISSILES!
-                if (hate >= CaptianAgressionQuanta.Militant)
+                if (hate >= CaptianAgressionQuanta.Agressive)
                 {
                     updatedPlayer = 
                         Vessel.Offense(g.CurrentShip, weapon, rand.Next(1,(int)Math.Floor(localE))) != null;
@@ -73,7 +74,7 @@ namespace StarTrek
             //We decide what choices perform within our distance rules
             //and have enough enegery to coustruct a missile
             List<StarTrek.Weapon.iWeapon> localChoices = Choices.FindAll(w => w.isOffensive && w.isFunctional);
-            if (smarts > CaptianKnowlageQuanta.Competent)
+            if (smarts > CaptianKnowlageQuanta.Proficent)
             {
                 if (dist > 4.0f)
                 {

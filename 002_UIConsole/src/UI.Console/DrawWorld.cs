@@ -2,7 +2,6 @@ using System;
 
 using StarTrek.Space;
 using StarTrek.World;
-using StarTrek.Language;
 using StarTrek.Ship;
 using StarTrek.Weapon;
 

@@ -11,6 +11,22 @@ namespace StarTrek.UI.Console.MenuItem
 
 
 
+        public bool ProcessSomeRequest(MenuContext Menu, System.IO.TextWriter sw, System.IO.TextReader tr)
+        {
+            bool isActionValid = Menu.Action == MenuAction;
+
+            if (isActionValid)
+            {
+                foreach (iMenuItem i in Menu)
+                {
+                    sw.WriteLine(Menu.wordWrap(string.Format("{0} - {1}", i.MenuAction, i.VerboseText)));
+                }
+            }
+
+            return isActionValid;
+        }
+
+
         /// <summary>
         /// Which MenuAction will activate this menu item?
         /// </summary>

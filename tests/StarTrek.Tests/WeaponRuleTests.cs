@@ -1,0 +1,30 @@
+using System;
+using System.Xml;
+using StarTrek.Ship;
+using StarTrek.Weapon;
+using Xunit;
+
+namespace StarTrek.Tests
+{
+    public class WeaponRuleTests
+    {
+        [Fact]
+        public void WeaponsLoadFromXmlOntoTheirShip()
+        {
+            XmlDocument d = new XmlDocument();
+            d.LoadXml("<Weapons><Repair Name=\"Hull\" Strength=\"2000\" /><Shield Name=\"Deflector\" Strength=\"1500\" />" +
+                      "<Phaser Name=\"Disruptor\" Eff=\"0.5\" Range=\"4\" /><Photon Name=\"Mark I\" Msls=\"3\" Strength=\"900\" Range=\"3\" />" +
+                      "<AlertStatus /></Weapons>");
+            KlingonBoP ship = new KlingonBoP("Rotarran");
+
+            WeaponList.LoadWeapon(d.DocumentElement, ship);
+
+            Assert.Equal(2000, ship.HullStrength);
+            Assert.Equal(1500, ship.ShieldStrength);
+            Assert.Equal(new[] { "Hull", "Deflector", "Disruptor", "Mark I", "Alert" }, ship.GetWeapons().ConvertAll(w => w.Name));
+            Assert.All(ship.GetWeapons(), w => Assert.Same(ship, w.Parent));
+            Assert.Equal("There are 3 of 3 torpedos remaing", ship.GetWeapon("Photon").WeaponReport());
+            Assert.Equal("Ship is currently not at alert status", ship.GetWeapon("AlertStatus").WeaponReport());
+        }
+    }
+}
