@@ -25,7 +25,7 @@ namespace StarTrek.World
             {
                 if (Singleton == null)
                 {
-                    Singleton = LoadWorld(new FileInfo(@"C:\Documents and Settings\ixsatix\My Documents\Visual Studio 2008\Projects\StarTrek\StarTrek\WorldDef.xml"));
+                    Singleton = LoadWorld(new FileInfo(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "WorldDef.xml")));
                 }
                 return Singleton;
             }

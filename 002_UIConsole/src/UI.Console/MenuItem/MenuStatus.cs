@@ -70,7 +70,7 @@ namespace StarTrek.UI.Console.MenuItem {
         /// </summary>
         public string VerboseText
         {
-            get { return Properties.Resources.MenuRepairVerbose; }
+            get { return Properties.Resources.MenuStatusVerbose; }
         }
     }
 }
