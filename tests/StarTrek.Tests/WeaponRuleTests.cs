@@ -2,6 +2,7 @@ using System;
 using System.Xml;
 using StarTrek.Ship;
 using StarTrek.Weapon;
+using StarTrek.World;
 using Xunit;
 
 namespace StarTrek.Tests
@@ -25,6 +26,26 @@ namespace StarTrek.Tests
             Assert.All(ship.GetWeapons(), w => Assert.Same(ship, w.Parent));
             Assert.Equal("There are 3 of 3 torpedos remaing", ship.GetWeapon("Photon").WeaponReport());
             Assert.Equal("Ship is currently not at alert status", ship.GetWeapon("AlertStatus").WeaponReport());
+        }
+
+        [Fact]
+        public void EachTorpedoInTheBankHitsAndNoneAfterTheLast()
+        {
+            Galaxy g = TestWorld.Load(
+                "<World Shape=\"1,1,1\"><Quadrant Loc=\"0,0,0\" /><Ship Type=\"KlingonBoP\" Name=\"Rotarran\" Loc=\"0,0,0\" Sec=\"2,4\">" +
+                "<Weapons><Repair Name=\"Hull\" Strength=\"9000\" /><Shield Name=\"Deflector\" Strength=\"1000\" /></Weapons></Ship></World>");
+            iShip klingon = g.GetVessel("Rotarran");
+            iWeapon photon = g.CurrentShip.GetWeapon("Photon");
+
+            Assert.NotNull(g.CurrentShip.Offense(klingon, photon, 0));
+            Assert.Equal(6000, klingon.HullStrength);
+            Assert.NotNull(g.CurrentShip.Offense(klingon, photon, 0));
+            Assert.Equal(2000, klingon.HullStrength);
+
+            Assert.False(photon.isOffensive);
+            Assert.Null(g.CurrentShip.Offense(klingon, photon, 0));
+            Assert.Equal(2000, klingon.HullStrength);
+            Assert.Equal("There are 0 of 2 torpedos remaing", photon.WeaponReport());
         }
     }
 }

@@ -39,7 +39,6 @@ namespace StarTrek.Weapon {
             float dist = Parent.CurrentLocation.CalculateDistance(Target.CurrentLocation);
             float damage = torpedoDamage;
             Random luckRoll = new Random();
-            remainingTorpedos--;
             if (0 >= remainingTorpedos)
             {
                 remainingTorpedos = 0;
@@ -50,6 +49,7 @@ namespace StarTrek.Weapon {
             }
             if (0 < remainingTorpedos)//apply damage to shields or hull
             {
+                remainingTorpedos--;
                 Target.ApplyDamage(damage);
                 dupStatus = Target.CreateShipStatus();
             }
