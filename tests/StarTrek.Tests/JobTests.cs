@@ -16,6 +16,7 @@ namespace StarTrek.Tests
     /// The jobs of shared/JOBS.md, typed into the console program as a player does.
     /// The dice (enemy captains, free sectors, torpedo luck) are not fixed: each test asserts what holds whatever they say.
     /// </summary>
+    [Collection("Galaxy.Instance")]
     public class JobTests
     {
         const string EnterpriseStatus = @"The Enterprise NCC1701-C has a shield\s+strength of ([\d.]+)%";

@@ -11,7 +11,7 @@ namespace StarTrek.Tests
         const string KlingonWorld =
             "<World Shape=\"1,1,1\"><Quadrant Loc=\"0,0,0\" />" +
             "<Ship Type=\"KlingonBoP\" Name=\"Rotarran\" Loc=\"0,0,0\" Sec=\"5,5\"><Weapons>" +
-            "<Repair Name=\"Hull\" Strength=\"1000\" /><Shield Name=\"Deflector\" Strength=\"3000\" />" +
+            "<Repair Name=\"Hull\" Strength=\"1000\" /><Shield Name=\"Deflector\" Strength=\"3000\" RepairEff=\"0.9\" />" +
             "</Weapons></Ship></World>";
 
         [Fact]

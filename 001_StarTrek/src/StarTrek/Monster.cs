@@ -49,10 +49,10 @@ namespace StarTrek
             {
                 //And hate is in our mind.
                 //FIRE MISSILES!
-                if (hate >= CaptianAgressionQuanta.Agressive)
+                if (hate >= CaptianAgressionQuanta.Agressive && weapon != null)
                 {
                     updatedPlayer = 
-                        Vessel.Offense(g.CurrentShip, weapon, rand.Next(1,(int)Math.Floor(localE))) != null;
+                        Vessel.Offense(g.CurrentShip, weapon, rand.Next(1,Math.Max(1,(int)Math.Floor(localE)))) != null;
                 }
             }
 
@@ -84,7 +84,7 @@ namespace StarTrek
 
             //This means we are here, so we can still use
             //energy weapons
-            return localChoices.First();
+            return localChoices.FirstOrDefault();
         }
 
 

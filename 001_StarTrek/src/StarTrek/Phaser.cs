@@ -35,7 +35,7 @@ namespace StarTrek.Weapon
             float dist = Parent.CurrentLocation.CalculateDistance(Target.CurrentLocation);
             
             //Calculate Percentage
-            float mod = dist / OptimumRange;
+            float mod = Math.Min(dist, OptimumRange) / Math.Max(dist, OptimumRange);
             
             //Apply Quadradic Action
             float ActionPoints = Enegery * effectiveness * mod;

@@ -107,7 +107,7 @@ namespace StarTrek.Weapon
         {
             cShieldStrength = Convert.ToSingle(node.Attributes["Strength"].Value);
             cMaxStrength = cShieldStrength;
-            cRepairEff = Convert.ToSingle(node.Attributes["Strength"].Value);
+            cRepairEff = Convert.ToSingle(node.Attributes["RepairEff"].Value);
             name = node.Attributes["Name"].Value;
         }
 

@@ -26,7 +26,7 @@ namespace StarTrek.Weapon {
 
         public iWeapon GetWeaponName(string weapon)
         {
-            return cWeapon.Find((w) => w.Name.Equals(weapon));
+            return cWeapon.Find((w) => string.Equals(w.Name, weapon));
         }
 
         /// <summary>
@@ -41,7 +41,7 @@ namespace StarTrek.Weapon {
             iWeapon wep;
             foreach (XmlNode val in given.ChildNodes)
             {
-                wep = Assembly.GetExecutingAssembly().GetType("StarTrek.Weapon." + val.Name).GetConstructor(Type.EmptyTypes).Invoke(new object[0]) as iWeapon;
+                wep = Assembly.GetExecutingAssembly().GetType("StarTrek.Weapon." + val.Name)?.GetConstructor(Type.EmptyTypes)?.Invoke(new object[0]) as iWeapon;
                 if (wep != null)
                 {
                     wep.Load(val);

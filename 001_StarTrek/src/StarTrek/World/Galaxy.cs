@@ -241,7 +241,7 @@ namespace StarTrek.World
 
             EvilVessels.ForEach(itm =>
             {
-                updatedPlayer = updatedPlayer || itm.Right.PerformShipAction(itm.Left);
+                updatedPlayer = itm.Right.PerformShipAction(itm.Left) || updatedPlayer;
             });
 
             return updatedPlayer;
