@@ -36,9 +36,9 @@ namespace StarTrek.UI.Console
                 if (index == 7) {
                     tw.WriteLine("|");
                 }
-                index = (index + 1)%8;
+                index = (index + 1)%Quadrant.QUAD_SIZE;
                 if (index == 0) {
-                    line = (line + 1) % 8;
+                    line = (line + 1) % Quadrant.QUAD_SIZE;
                 }
             }
         }

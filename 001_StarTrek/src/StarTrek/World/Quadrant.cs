@@ -122,7 +122,7 @@ namespace StarTrek.World {
         /// <returns></returns>
         internal static Quadrant FromXML(XmlNode item)
         {
-            Quadrant rVal = new Quadrant(8);
+            Quadrant rVal = new Quadrant(QUAD_SIZE);
             SectorPoint loc = null;
             iSpaceItem sVal;
             foreach (XmlNode val in item.ChildNodes)
