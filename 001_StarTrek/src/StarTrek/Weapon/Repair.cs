@@ -109,7 +109,7 @@ namespace StarTrek.Weapon {
 
         public string WeaponReport()
         {
-            return string.Format("Ship hull integrity is currently at {0:###}% ", Math.Round(((double)(cHullStrength / cMaxHull)),2)*100);
+            return string.Format("Ship hull integrity is currently at {0:###}% ", Math.Round(cHullStrength / cMaxHull, 2)*100);
         }
         /// <summary>
         /// Loads the needed values from the XML given

@@ -80,7 +80,7 @@ namespace StarTrek.World
                 int dx = SourceLoc.X - TargetLoc.X;
                 int dy = SourceLoc.Y - TargetLoc.Y;
                 int dz = SourceLoc.Z - TargetLoc.Z;
-                distance = Convert.ToSingle(Math.Sqrt((double)(dx * dx + dy * dy + dz * dz)));
+                distance = Convert.ToSingle(Math.Sqrt(dx * dx + dy * dy + dz * dz));
 
                 distance *= Modifier;
             }

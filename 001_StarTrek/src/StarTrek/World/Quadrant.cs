@@ -72,8 +72,7 @@ namespace StarTrek.World {
 
         public bool Contains(iSpaceItem Item)
         {
-            SectorPoint nullvalue = null;
-            return FindSpaceItem(Item, out nullvalue);
+            return FindSpaceItem(Item, out _);
         }
         private bool FindSpaceItem(iSpaceItem Item, out SectorPoint rVal)
         {
@@ -98,7 +97,7 @@ namespace StarTrek.World {
         /// <returns></returns>
         internal static Quadrant FromString(string item)
         {
-            int size = Convert.ToInt16(Math.Sqrt((double)item.Length));
+            int size = Convert.ToInt16(Math.Sqrt(item.Length));
             Quadrant rVal = new Quadrant(size);
             char[] items = item.ToCharArray();
             rVal.QuadrantInstance = new iSpaceItem[size, size];
