@@ -6,7 +6,7 @@ namespace StarTrek.Weapon
     class AlertStatus : iWeapon
     {
 
-        #region InneVarsrExchangable Between iShips
+        #region InnerVars Exchangable Between iShips
         ShipAlertStatus status;
         bool damaged;
         StarTrek.Ship.iShip parent;
