@@ -95,12 +95,12 @@ namespace StarTrek.Tests
         [Fact]
         public void AttackReportsTheTargetRefusesAWrongWeaponOrShipAndRunsOutOfTorpedoes()
         {
-            string output = Play("A", "9", "A", "0", "100", "5", "A", "0", "100", "0", "A", "2", "0", "A", "2", "0", "A", "9", "X");
+            string output = Play("A", "0", "0", "0", "A", "9", "A", "0", "100", "5", "A", "0", "100", "0", "A", "2", "0", "A", "2", "0", "A", "9", "X");
 
             Assert.Contains("ERROR: Did not select a valid weapon.", output);
             Assert.Contains("ERROR: Did not select a valid ship.", output);
-            Assert.Matches(@"The Rotarran has a shield strength of [\d.]+% and a hull strength of 100%", output);
-            Assert.Equal(3, Regex.Matches(output, @"The Rotarran has a shield strength of [\d.]+% and a hull strength of [\d.]+%|You have destroyed the Rotarran").Count);
+            Assert.Contains("The Rotarran has a shield strength of 100% and a hull strength of 100%", output);
+            Assert.Equal(4, Regex.Matches(output, @"The Rotarran has a shield strength of [\d.]+% and a hull strength of [\d.]+%|You have destroyed the Rotarran").Count);
             Assert.DoesNotContain("Photon", output.Substring(output.LastIndexOf("0. Phaser Foward")));
         }
 

@@ -61,7 +61,7 @@ namespace StarTrek.UI.Console.MenuItem
                     throw new InvalidDataException(Properties.Resources.MenuAttackErrorVessel);
                 }
 
-                ShipStatus results = g.CurrentShip.Offense(localShips[vesselIndex], myWeapons[weaponIndex], enegery);
+                ShipStatus results = g.CurrentShip.Offense(localShips[vesselIndex], myWeapons[weaponIndex], enegery) ?? localShips[vesselIndex].CreateShipStatus();
                 if (results.HullStrength <= 0f)
                 {
                     sw.WriteLine(Properties.Resources.MenuAttackResultFmtString1, localShips[vesselIndex].ShipName);
